@@ -1,0 +1,51 @@
+using Aspose.Cells;
+using System;
+using System.IO;
+using System.Reflection;
+
+namespace Logbook
+{
+    class LogExporter
+    {
+        public void Export(string date = "", string path = "", string extension = "")
+        {
+
+            if (extension.Trim() == "")
+            {
+                extension = "bit";
+            }
+
+            if (path.Trim() == "")
+            {
+                path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\log" + @"\log " + date + "." + extension;
+            }
+            else
+            {
+                path = path + @"\log " + date + "." + extension;
+            }
+
+            if (File.Exists(path))
+            {
+                string[] lines = File.ReadAllLines(path);
+
+                foreach (string line in lines)
+                {
+                    Console.WriteLine(line);
+                }
+
+
+                Workbook workbook = new Workbook();
+                Worksheet worksheet = workbook.Worksheets[0];
+                Cell cell = worksheet.Cells["A1"];
+
+                cell.PutValue("Hello World!");
+                workbook.Save("Excel.xlsx", SaveFormat.Xlsx);
+
+            }
+            else
+            {
+                Console.WriteLine("Archivo no existe");
+            }
+        }
+    }
+}

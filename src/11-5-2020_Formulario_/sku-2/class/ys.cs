@@ -1,0 +1,9 @@
+using Aspose.Cells;
+
+namespace Logbook
+{
+    class Placeholder
+    {
+
+    }
+}
