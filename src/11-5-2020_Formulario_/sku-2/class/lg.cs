@@ -16,7 +16,7 @@ namespace Logbook
 
             if (path.Trim() == "")
             {
-                path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\log";
+                path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "log");
             }
             if (extension.Trim() == "")
             {
@@ -40,7 +40,7 @@ namespace Logbook
 
             if (!failed)
             {
-                file = path + @"\log " + DateTime.Now.ToString("dd-MM-yyyy") + "." + extension;
+                file = Path.Combine(path, "log " + DateTime.Now.ToString("dd-MM-yyyy") + "." + extension);
             }
 
 

@@ -17,11 +17,11 @@ namespace Logbook
 
             if (path.Trim() == "")
             {
-                path = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + @"\log" + @"\log " + date + "." + extension;
+                path = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "log", "log " + date + "." + extension);
             }
             else
             {
-                path = path + @"\log " + date + "." + extension;
+                path = Path.Combine(path, "log " + date + "." + extension);
             }
 
             if (File.Exists(path))
