@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using ClosedXML.Excel;
 using Xunit;
 
 namespace Logbook.Tests
@@ -61,6 +62,31 @@ namespace Logbook.Tests
             List<LogResult> results = new LogExports().WriteLog(Entries("a"), Path.Combine(Path.GetTempFileName(), "log"));
 
             Assert.Contains(results, r => r.Kind == 1);
+        }
+
+        [Fact]
+        public void ExportToExcelPutsEachLineOfTheDayInItsOwnRow()
+        {
+            string folder = NewFolder();
+            new LogExports().WriteLog(Entries("a", "b"), folder);
+
+            new LogExports().ExportToExcel(Today, folder);
+
+            using (XLWorkbook book = new XLWorkbook("Excel.xlsx"))
+            {
+                IXLWorksheet sheet = book.Worksheet(1);
+                Assert.Equal(File.ReadAllLines(Path.Combine(folder, "log " + Today + ".bit")), new[] {sheet.Cell("A1").GetString(), sheet.Cell("A2").GetString()});
+                Assert.True(sheet.Cell("A3").IsEmpty());
+            }
+        }
+
+        [Fact]
+        public void ExportToExcelWithoutALogWritesNoWorkbook()
+        {
+            File.Delete("Excel.xlsx");
+
+            Assert.Contains("Archivo no existe", Echo(() => new LogExports().ExportToExcel("01-01-1900", NewFolder())));
+            Assert.False(File.Exists("Excel.xlsx"));
         }
     }
 }

@@ -27,18 +27,18 @@ namespace Logbook
             if (File.Exists(path))
             {
                 string[] lines = File.ReadAllLines(path);
+                Workbook workbook = new Workbook();
+                Worksheet worksheet = workbook.Worksheets[0];
+                int row = 1;
 
                 foreach (string line in lines)
                 {
                     Console.WriteLine(line);
+                    Cell cell = worksheet.Cells["A" + row++];
+                    cell.PutValue(line);
                 }
 
 
-                Workbook workbook = new Workbook();
-                Worksheet worksheet = workbook.Worksheets[0];
-                Cell cell = worksheet.Cells["A1"];
-
-                cell.PutValue("Hello World!");
                 workbook.Save("Excel.xlsx", SaveFormat.Xlsx);
 
             }
