@@ -11,9 +11,7 @@ namespace Logbook
         public List<LogResult> WriteLog(List<LogEntry> entries, string path = "", string extension = "")
         {
             LogWriter writer = new LogWriter();
-            List<LogResult> results = writer.WriteEntries(entries, path, extension);
-
-            return results;
+            return writer.WriteEntries(entries, path, extension);
         }
 
         [DllExport("_xlg", CallingConvention = CallingConvention.Cdecl)]
